@@ -1,20 +1,20 @@
 using UnityEngine;
 
-public class EmitSlectionParticle : MonoBehaviour {
+public class EmitShineParticles : MonoBehaviour {
 	
-	private static EmitSlectionParticle instance;
+	private static EmitShineParticles instance;
 	
 	/// <summary>
 	/// Access singleton property
 	/// </summary>
-	public static EmitSlectionParticle Instance
+	public static EmitShineParticles Instance
 	{
 		get
 		{
 			// The object is looked up in the scene if Instance is read before Start has run.
 			if(instance==null)
 			{
-				instance = FindObjectOfType<EmitSlectionParticle>();
+				instance = FindObjectOfType<EmitShineParticles>();
 			}
 			
 			return instance;

@@ -48,14 +48,15 @@ public class StorePanel : BasePanel
     public void OnCategoryOneClicked()
     {
         Singleton<SoundManager>.Instance.PlayButtonSound();
-        // The store closes first; when the flavour is locked the unlock target is set for the
-        // rewarded-video flow.
+        // The store closes first; when the flavour is locked the unlock target is set and the
+        // rewarded video is started.
         GameNavigationController.Instance.PopMenu();
         if (categoriesList[0].isLocked)
         {
             Singleton<InAppPurchases>.Instance.itemToUnlockText = "Mango Flavour";
             Singleton<InAppPurchases>.Instance.itemToUnlockTexture = itemsTextures[0];
             Singleton<InAppPurchases>.Instance.itemToUnlock = categoriesList[0];
+            AdManager.Instance.ShowRewardedVedio();
         }
 
     }
@@ -69,6 +70,7 @@ public class StorePanel : BasePanel
             Singleton<InAppPurchases>.Instance.itemToUnlockText = "Blue-berry Flavour";
             Singleton<InAppPurchases>.Instance.itemToUnlockTexture = itemsTextures[1];
             Singleton<InAppPurchases>.Instance.itemToUnlock = categoriesList[1];
+            AdManager.Instance.ShowRewardedVedio();
         }
     }
 
@@ -81,6 +83,7 @@ public class StorePanel : BasePanel
             Singleton<InAppPurchases>.Instance.itemToUnlockText = "Fig Flavour";
             Singleton<InAppPurchases>.Instance.itemToUnlockTexture = itemsTextures[2];
             Singleton<InAppPurchases>.Instance.itemToUnlock = categoriesList[2];
+            AdManager.Instance.ShowRewardedVedio();
         }
     }
 
@@ -100,7 +103,8 @@ public class StorePanel : BasePanel
 
     public void OnRestoreButtonClicked()
     {
-
+        Singleton<SoundManager>.Instance.PlayButtonSound();
+        Singleton<InAppPurchases>.Instance.restorePurchases();
     }
 
 }

@@ -50,6 +50,7 @@ public class SurprizeBox : MonoBehaviour {
             gameObject.SetActive(false);
         }
 
+        if (startIndex < itemsToUnlockCount) Invoke("TurnOnIcon", 5f);
     }
 
 

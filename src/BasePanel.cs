@@ -1,0 +1,8 @@
+using UnityEngine;
+
+// A panel opened by GameNavigationController.
+public class BasePanel : MonoBehaviour {
+
+	public GameNavigationController.GameState state;
+	public bool isPopup;
+}
