@@ -71,6 +71,13 @@ public class UnlockTests
 		Assert.True(F["5"].isLocked);
 		Game.Click("OnOKButtonClicked");
 		Assert.Equal(GS.SelectionScene, Game.Top);
+
+		AppStore.MarkPaid("unlock_everything");
+		Game.Click("5");
+		Game.Click("OnWatchVideoButtonClicked");
+		Game.Click("OnUnlockEverythingClicked");
+		Assert.Equal(new[] { GS.MainMenu, GS.SelectionScene, GS.StoreCongratzPopup }, GameNavigationController.Instance.stateStack);
+		Assert.False(F["5"].isLocked);
 	}
 
 	[Fact]

@@ -1,6 +1,19 @@
 // Stand-in for the app store: every purchase unpaid and nothing owned, unless a test marks a product paid.
 using System;
 using System.Collections.Generic;
+using UnityEngine;
+
+// Delivers a store answer on the next frame, as a store answers after its own dialog.
+class StoreAnswer : MonoBehaviour
+{
+	public Action answer;
+
+	void Start()
+	{
+		answer();
+		Destroy(gameObject);
+	}
+}
 
 public static class AppStore
 {
@@ -10,13 +23,19 @@ public static class AppStore
 	{
 		bool ok = paid.Contains(productId);
 		Console.WriteLine("[store] purchase " + productId + (ok ? ": paid" : ": not paid"));
-		onPaid(ok);
+		Later(() => onPaid(ok));
 	}
 
 	public static void Restore(Action<string[]> onOwned)
 	{
 		Console.WriteLine("[store] restore: " + string.Join(", ", paid));
-		onOwned(paid.ToArray());
+		string[] owned = paid.ToArray();
+		Later(() => onOwned(owned));
+	}
+
+	static void Later(Action answer)
+	{
+		new GameObject("StoreAnswer").AddComponent<StoreAnswer>().answer = answer;
 	}
 
 	public static void MarkPaid(string productId)
