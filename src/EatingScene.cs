@@ -293,6 +293,6 @@ public class EatingScene : BasePanel {
 	{
 		Singleton<SoundManager>.Instance.PlayButtonSound();
 		
-		Application.OpenURL(GameManager.Instance.rateUrl);
+		GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.RateUs);
 	}
 }

@@ -51,33 +51,33 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void RateUsFillsStarsAndSendsLowRatingsToMailAndHighOnesToTheStore()
+	public void RateUsFromTheEatingScreenFillsStarsAndSendsLowRatingsToMailAndHighOnesToTheStore()
 	{
 		Game.Start();
-		var nav = GameNavigationController.Instance;
-		nav.PushPanel(GS.RateUs);
+		GameNavigationController.Instance.PushPanel(GS.FinalScene);
 		Engine.Frame();
+		Game.Click("RateUsClicked");
+		Assert.Equal(GS.RateUs, Game.Top);
+		Assert.Empty(Application.openedURLs);
 		Game.Click("4");
 		Game.Click("2");
 		Assert.Equal(new[] { "fullStar", "fullStar", "emptyStar", "emptyStar", "emptyStar" }, "12345".Select(c => Game.Texture(c.ToString()).mainTexture.name));
 		Game.Click("btnRate");
-		Assert.Equal(GS.MainMenu, Game.Top);
+		Assert.Equal(GS.FinalScene, Game.Top);
 		string mail = Application.openedURLs.Single();
 		Assert.StartsWith("mailto:", mail);
 		Assert.Contains("subject=Deficiencies%20in%20Icecream%20Maker", mail);
 		Assert.DoesNotContain("+", mail);
 
 		// Three stars is the lowest rating sent to the store.
-		nav.PushPanel(GS.RateUs);
-		Engine.Frame();
+		Game.Click("RateUsClicked");
 		Game.Click("3");
 		Game.Click("btnRate");
 		Assert.Equal("market://details?id=", Application.openedURLs.Last());
 
-		nav.PushPanel(GS.RateUs);
-		Engine.Frame();
+		Game.Click("RateUsClicked");
 		Game.Click("btnNotNow");
-		Assert.Equal(GS.MainMenu, Game.Top);
+		Assert.Equal(GS.FinalScene, Game.Top);
 		Assert.Equal(2, Application.openedURLs.Count);
 	}
 
