@@ -3,7 +3,7 @@ using System;
 
 public static class AdNetwork
 {
-	public static bool videoReady = true;
+	public static bool videoReady = Environment.GetEnvironmentVariable("AD_VIDEO_READY") != "0";
 	public static bool bannerShown;
 	public static int interstitialsShown;
 
