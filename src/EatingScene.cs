@@ -191,10 +191,11 @@ public class EatingScene : BasePanel {
 	{
 		yield return new WaitForEndOfFrame (); 
 		
-		float actualWidth = this.GetComponent<UIPanel>().width;
-		float actualHeight = this.GetComponent<UIPanel>().height;
+		// ReadPixels reads screen pixels, not the panel's virtual size.
+		float actualWidth = Screen.width;
+		float actualHeight = Screen.height;
 		
-		// Texture size is rounded up to whole pixels to cover the whole panel.
+		// Texture size is rounded up to whole pixels to cover the whole screen.
 		tex = new Texture2D(Mathf.CeilToInt(actualWidth) ,Mathf.CeilToInt(actualHeight), TextureFormat.ARGB32, false); 
 		tex.ReadPixels (new Rect (0,0, Mathf.CeilToInt(actualWidth),Mathf.CeilToInt(actualHeight)), 0, 0); 
 		tex.Apply();

@@ -77,6 +77,9 @@ public class ServingTests
 	public void EatingRebuildsTheConeCapturesItAndErasesWhereTouched()
 	{
 		Play.ToServing();
+		// A phone's screen has more pixels than the UI root's 1280x720.
+		Screen.width = 1920;
+		Screen.height = 1080;
 		foreach (string n in new[] { "Cone1", "Scoop0", "Scoop1", "sprinkles0", "NextButtonClick" }) Game.Click(n);
 		Assert.Equal("Cone1", Name("cone"));
 		Assert.Equal("Scoop0", Name("scoop1"));
@@ -90,14 +93,14 @@ public class ServingTests
 		Assert.False(c.activeSelf);
 		Game.Find("particles");
 		Texture2D t = (Texture2D)q.GetComponent<Renderer>().material.mainTexture;
-		Assert.Equal(1280 * 720, t.width * t.height);
+		Assert.Equal(new[] { 1920, 1080 }, new[] { t.width, t.height });
 		Assert.DoesNotContain(t.GetPixels32(), p => p.a != 255);
 
-		Input.mousePosition = new Vector3(640, 360);
+		Input.mousePosition = new Vector3(960, 540);
 		Input.mouseButton = true;
 		Engine.Frame();
 		Input.mouseButton = false;
-		Assert.Equal(0, t.GetPixels32()[360 * 1280 + 640].a);
+		Assert.Equal(0, t.GetPixels32()[540 * 1920 + 960].a);
 		Assert.Equal(255, t.GetPixels32()[0].a);
 
 		Game.Click("PLayAgainLockedButton");

@@ -65,8 +65,9 @@ public class UILabel : UIWidget
 public class UIPanel : MonoBehaviour
 {
 	public float alpha = 1;
-	public float width { get { return Screen.width; } }
-	public float height { get { return Screen.height; } }
+	// The UI root's virtual size: 720 high, as wide as the screen's aspect gives.
+	public float width { get { return Screen.width * height / Screen.height; } }
+	public float height { get { return 720; } }
 }
 
 public class UIButton : MonoBehaviour
