@@ -70,25 +70,25 @@ public class AddBowlMixer : MonoBehaviour {
 		Singleton<SoundManager>.Instance.PlayPouringSound();
 		particle.SetActive(true);
 		mixerInBowl.PlayForward();
-		InvokeRepeating("FillOil",0.01f,0.01f);
+		InvokeRepeating("FillMilk",0.01f,0.01f);
 	}
 
-	void FillOil()
+	void FillMilk()
 	{
 		// Each tick adds 0.007, so it takes about 143 ticks to fill from empty.
 		milkInJug.fillAmount +=0.007f;
 		if(milkInJug.fillAmount>0.999f)
 		{
 			// With no arguments, CancelInvoke stops every pending Invoke on this component,
-			// including FillOil.
+			// including FillMilk.
 			CancelInvoke();
-			Invoke("ResetFlourRotation",1.0f);
+			Invoke("ResetRotation",1.0f);
 
 		}
 
 	}
 
-	void ResetFlourRotation()
+	void ResetRotation()
 	{
 		Singleton<SoundManager>.Instance.StopInGameLoop();		
 		particle.SetActive(false);

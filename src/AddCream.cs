@@ -82,11 +82,11 @@ public class AddCream : MonoBehaviour {
 		creamDrop.transform.parent = bowl.transform;
 		this.gameObject.GetComponent<TweenRotation>().PlayReverse();
 		this.gameObject.GetComponent<ToolController>().enabled = true;
-		Invoke("SendFlourBack",1.0f);
+		Invoke("SendToolBack",1.0f);
 	}
 	
 	
-	void SendFlourBack()
+	void SendToolBack()
 	{
 		// ToolController is switched off again before the slide, having been on only for the
 		// second since ReverseRotate.

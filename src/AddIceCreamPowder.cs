@@ -8,7 +8,7 @@ public class AddIceCreamPowder : MonoBehaviour {
 
 	public GameObject gesture;
 	private bool pressed;
-	private bool flourDone;
+	private bool toolDone;
 	public GameObject particle;
 	public TweenScale flourInBowl;
 	public TweenPosition flourTweenPosition;
@@ -16,7 +16,7 @@ public class AddIceCreamPowder : MonoBehaviour {
 	private bool isUnCover;
 	public TweenPosition cap;
 	void Start(){
-		flourDone = false;
+		toolDone = false;
 		Invoke("ActiveToolController",1.0f);
 		isUnCover = false;
 	}
@@ -33,7 +33,7 @@ public class AddIceCreamPowder : MonoBehaviour {
 				isUnCover = true;
 			}
 
-			if(!flourDone)
+			if(!toolDone)
 			{
 				gesture.SetActive(false);
 			}
@@ -42,7 +42,7 @@ public class AddIceCreamPowder : MonoBehaviour {
 		else
 		{
 		
-			if(!flourDone)
+			if(!toolDone)
 			{
 				gesture.SetActive(true);
 			}
@@ -59,7 +59,7 @@ public class AddIceCreamPowder : MonoBehaviour {
 		{
 
 			gesture.SetActive(false);
-			flourDone = true;
+			toolDone = true;
 			this.gameObject.GetComponent<BoxCollider>().enabled = false;
 			this.gameObject.GetComponent<UIDragObject>().enabled = false;
 			this.gameObject.GetComponent<ToolController>().enabled = false;
@@ -83,10 +83,10 @@ public class AddIceCreamPowder : MonoBehaviour {
 		flourTweenPosition.PlayForward();
 
 		// The powder stream shows for 2 s while the bowl tweens play.
-		Invoke("ResetFlourRotation",2.0f);
+		Invoke("ResetRotation",2.0f);
 	}
 
-	void ResetFlourRotation()
+	void ResetRotation()
 	{
 		particle.SetActive(false);
 		this.gameObject.GetComponent<TweenRotation>().PlayReverse();
@@ -97,11 +97,11 @@ public class AddIceCreamPowder : MonoBehaviour {
 	void RePosition()
 	{
 		this.gameObject.GetComponent<ToolController>().enabled = true;
-		Invoke("SendFlourBack",1.1f);
+		Invoke("SendToolBack",1.1f);
 	}
 
 
-	void  SendFlourBack()
+	void  SendToolBack()
 	{
 		this.gameObject.GetComponent<ToolController>().enabled = false;			
 		Vector3 o = new Vector3(this.transform.position.x + 2.0f,this.transform.position.y, 0.0f );

@@ -65,10 +65,10 @@ public class AddMilk : MonoBehaviour {
 	{
 		Singleton<SoundManager>.Instance.PlayPouringSound();
 
-		InvokeRepeating("FillOil",0.01f,0.01f);
+		InvokeRepeating("FillMilk",0.01f,0.01f);
 	}
 
-	void FillOil()
+	void FillMilk()
 	{
 		// The stream grows by 0.02 per tick, so it is fully drawn after about 50 ticks.
 		particle.fillAmount +=0.02f;
@@ -77,7 +77,7 @@ public class AddMilk : MonoBehaviour {
 			// Milk in the bowl starts to rise only once the stream reaches the bowl.
 			milkInBowl.PlayForward();
 			milkInBowl.gameObject.GetComponent<TweenPosition>().PlayForward();
-			// This stops FillOil and any other Invoke pending on this component.
+			// This stops FillMilk and any other Invoke pending on this component.
 			CancelInvoke();
 			// The stream stays visible for 2 s while the bowl tweens run.
 			Invoke("StopPouring",2.0f);
@@ -106,11 +106,11 @@ public class AddMilk : MonoBehaviour {
 	void RePosition()
 	{
 		this.gameObject.GetComponent<ToolController>().enabled = true;
-		Invoke("SendFlourBack",1.0f);
+		Invoke("SendToolBack",1.0f);
 	}
 	
 	
-	void  SendFlourBack()
+	void  SendToolBack()
 	{
 		this.gameObject.GetComponent<ToolController>().enabled = false;			
 		Vector3 o = new Vector3(this.transform.position.x + 2.0f,this.transform.position.y, 0.0f );

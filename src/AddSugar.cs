@@ -8,10 +8,10 @@ public class AddSugar : MonoBehaviour {
 
 	public GameObject gesture;
 	private bool pressed;
-	private bool flourDone;
+	private bool toolDone;
 	public GameObject particle;
 	void Start(){
-		flourDone = false;
+		toolDone = false;
 		// Drag and the hint gesture come on only 1 s after Start.
 		Invoke("ActiveToolController",1.0f);
 	}
@@ -21,7 +21,7 @@ public class AddSugar : MonoBehaviour {
 		
 		if(isPressed)
 		{
-			if(!flourDone)
+			if(!toolDone)
 			{
 				gesture.SetActive(false);
 			}
@@ -30,7 +30,7 @@ public class AddSugar : MonoBehaviour {
 		else
 		{
 			
-			if(!flourDone)
+			if(!toolDone)
 			{
 				gesture.SetActive(true);
 			}
@@ -47,7 +47,7 @@ public class AddSugar : MonoBehaviour {
 		{
 			
 			gesture.SetActive(false);
-			flourDone = true;
+			toolDone = true;
 			this.gameObject.GetComponent<BoxCollider>().enabled = false;
 			this.gameObject.GetComponent<UIDragObject>().enabled = false;
 			this.gameObject.GetComponent<ToolController>().enabled = false;
@@ -65,10 +65,10 @@ public class AddSugar : MonoBehaviour {
 	{
 		particle.SetActive(true);
 		
-		Invoke("ResetFlourRotation",2.0f);
+		Invoke("ResetRotation",2.0f);
 	}
 	
-	void ResetFlourRotation()
+	void ResetRotation()
 	{
 		particle.SetActive(false);
 		this.gameObject.GetComponent<TweenRotation>().PlayReverse();
@@ -79,11 +79,11 @@ public class AddSugar : MonoBehaviour {
 	void RePosition()
 	{
 		this.gameObject.GetComponent<ToolController>().enabled = true;
-		Invoke("SendFlourBack",1.1f);
+		Invoke("SendToolBack",1.1f);
 	}
 	
 	
-	void  SendFlourBack()
+	void  SendToolBack()
 	{
 		this.gameObject.GetComponent<ToolController>().enabled = false;			
 		// The tool slides 2 units right of where it now stands, not back to where it started.
