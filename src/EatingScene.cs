@@ -26,7 +26,7 @@ public class EatingScene : BasePanel {
 	Vector3 wafers3Position;
 
 	public EatingPaint mpaint;
-	Texture2D pizzaImage;
+	Texture2D eatingImage;
 	public GameObject conePanel;
 	public GameObject particles;
 	public GameObject unlockNextButton;
@@ -209,14 +209,14 @@ public class EatingScene : BasePanel {
 	{
 		// The previous screenshot is destroyed first so repeated calls do not keep stale textures
 		// in memory.
-		if(pizzaImage != null)
+		if(eatingImage != null)
 
 		{
-			Object.Destroy(pizzaImage);
+			Object.Destroy(eatingImage);
 		}
 
-		pizzaImage = tex;
-		mpaint.GetComponent<Renderer>().material.mainTexture = pizzaImage;
+		eatingImage = tex;
+		mpaint.GetComponent<Renderer>().material.mainTexture = eatingImage;
 		mpaint.gameObject.GetComponent<EatingPaint>().InitializeEverything();
 		mpaint.gameObject.GetComponent<EatingPaint>().ReadCurrentCustomBrush();
 			

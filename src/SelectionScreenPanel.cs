@@ -82,8 +82,7 @@ public class SelectionScreenPanel : BasePanel {
 		{
 			// Flavour keys must be numeric; the number also indexes shadows and the colour arrays
 			// in later steps.
-			int temp = int.Parse(character.name);
-			GameManager.Instance.fruitNumber = temp;
+			GameManager.Instance.fruitNumber = int.Parse(character.name);
 			
 			fruit = character;
 			
